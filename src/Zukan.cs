@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class Zukan : MonoBehaviour, IPointerDownHandler
+{
+	public GameObject EnemyDetailCanvas;
+
+	public void OnPointerDown (PointerEventData eventData)
+	{
+		// The object's name must be a whole number, or int.Parse throws.
+		int thisInt = int.Parse (this.gameObject.name);
+
+		if(thisInt <= Database.enemyFlg)
+		{
+			Common.enemyDetailFlg = thisInt;
+			GameObject instantObj = Instantiate (EnemyDetailCanvas) as GameObject;
+			// The reference is kept before hiding, because GameObject.Find skips inactive objects.
+			instantObj.GetComponent<ZukanDetail> ().zukanCanvas = GameObject.Find ("ZukanCanvas");
+
+			GameObject.Find ("ZukanCanvas").SetActive (false);				
+		}
+	}
+}
