@@ -22,7 +22,7 @@ public class CharacterUp : MonoBehaviour
             nextCharacterSpriteRenderer.sprite = characterSprites[Database.characterLv];
             // The cost is saved as a string because a BigInteger can outgrow PlayerPrefs ints.
             // With no save it starts at 40.
-            needCard = new BigInteger(PlayerPrefs.GetString("characterUpCard","40"));
+            needCard = BigInteger.Parse(PlayerPrefs.GetString("characterUpCard","40"));
             needCardText.text =  "× " + CookieClliker.toJPUnit(needCard);
             lvText.text = "現在のレベル："+Database.characterLv;
         }else //最後まで開放された

@@ -95,7 +95,7 @@ public class CookieClliker : MonoBehaviour
         int powerLv = Database.powerLv;
         BigInteger addDamage = 0;
         // Defaults to "1", so the first level grows from 1.
-        BigInteger oldPower = new BigInteger(PlayerPrefs.GetString("oldPower", "1"));
+        BigInteger oldPower = BigInteger.Parse(PlayerPrefs.GetString("oldPower", "1"));
         // The order matters. Multiples of 1000 are also multiples of 500 and 100, so the larger
         // steps must be tested first.
         if (powerLv % 1000 == 0)

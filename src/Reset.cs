@@ -16,7 +16,7 @@ public class Reset : MonoBehaviour
             for(int i = 1; i <= Database.powerLv; i++) {
                 int index = i;
                 BigInteger value = 0;
-                BigInteger oldValue = new BigInteger(PlayerPrefs.GetString("oldPower", "1"));
+                BigInteger oldValue = BigInteger.Parse(PlayerPrefs.GetString("oldPower", "1"));
                 if(index % 1000 == 0) {
                     value = oldValue * 90000000;
                 }else if(index % 500 == 0) {

@@ -13,7 +13,7 @@ public class Zouen : MonoBehaviour
 	{
 		// PlayerPrefs stores no BigInteger, so the cost is kept as a string; it starts at
 		// 1,000,000 cards.
-		needCard = new BigInteger (PlayerPrefs.GetString ("zouenCard", "1000000"));
+		needCard = BigInteger.Parse (PlayerPrefs.GetString ("zouenCard", "1000000"));
 		needCardText.text = "× " + CookieClliker.toJPUnit (needCard);
 		lvText.text = "現在のレベル：" + Database.zouenLv;
 	}
