@@ -387,7 +387,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        public const float FrameLength = 0.02f;
+        public const float FrameLength = 0.01f;
         public static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>();
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
