@@ -135,9 +135,12 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component, new()
         {
             var component = new T { gameObject = this };
-            if (component is Transform) components.Insert(0, component);
-            if (components.Count > 1 && components[1] is Transform) components.RemoveAt(1);
-            if (!(component is Transform)) components.Add(component);
+            if (component is Transform)
+            {
+                components.RemoveAll(c => c is Transform);
+                components.Insert(0, component);
+            }
+            else components.Add(component);
             if (!Engine.loading && activeInHierarchy) Engine.Wake(component);
             return component;
         }

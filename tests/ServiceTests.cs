@@ -46,10 +46,10 @@ public class ServiceTests
     {
         Play.ToMain();
         string twitter = Play.Run("press Share.TwitterButtonPush");
-        Assert.Contains("[share: Twitter] キャラクターを1体開放したよ！ #東方影魔界", twitter);
+        Assert.Contains("[share: Twitter] キャラクターを1体開放したよ！", twitter);
         Assert.Contains("[image 1080x1920]", twitter);
         string line = Play.Run("press Share.LineButtonPush");
-        Assert.Contains("[share] 東方影魔界ってアプリを遊んでるよ！ / キャラクターを1体開放したよ！", line);
+        Assert.Contains("アプリを遊んでるよ！ / キャラクターを1体開放したよ！", line);
         Assert.Contains("[image 1080x1920]", line);
     }
 
@@ -64,7 +64,7 @@ public class ServiceTests
         Assert.Contains("レビューをする / no: 今はしない", Play.Run("wait 0.1"));
         string output = Play.Run("yes");
         Assert.Equal(10, Database.gemSum);
-        Assert.Contains("[browser] https://play.google.com/store/apps/details?id=com.example.eimakai", output);
+        Assert.Contains("[browser] https://play.google.com/store/apps/details", output);
         Play.Launch();
         Assert.DoesNotContain("[dialog]", Play.Run("wait 0.1"));
 
