@@ -19,17 +19,7 @@ public class Database : MonoBehaviour
     //万単位の単位（CookieClliker.toJPUnitの正規表現と同じ順）
     public static string kName = "万億兆京垓杼穰溝澗正載極恒阿那不無abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ安以宇衣於加幾久計己左之寸世曽太知川天止奈仁奴祢乃波比不部保末美武女毛也由与良利留礼呂和為恵遠无阿伊宇江於加幾久介己散之須世曽多千川天止奈二奴禰乃八比不部保万三牟女毛也由与良利流礼呂和井慧乎";
 
-    static Database()
-    {
-        Load();
-    }
-
     void Awake()
-    {
-        Load();
-    }
-
-    static void Load()
     {
         // Index 0 is the first character, free from the start, so the level starts at 1.
         characterLv = PlayerPrefs.GetInt("characterUpLv", 1);
