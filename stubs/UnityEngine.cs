@@ -268,7 +268,7 @@ namespace UnityEngine
         const string FileName = "PlayerPrefs.txt";
         static Dictionary<string, string> values = Read();
 
-        internal static Dictionary<string, string> Read()
+        static Dictionary<string, string> Read()
         {
             if (!File.Exists(FileName)) return new Dictionary<string, string>();
             return File.ReadAllLines(FileName).Select(line => line.Split('\t')).ToDictionary(pair => pair[0], pair => pair[1]);
@@ -356,7 +356,7 @@ namespace UnityEngine
 
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; }
 
-        public void ReadPixels(Rect source, int destX, int destY) { captured = source.width <= width && source.height <= height; }
+        public void ReadPixels(Rect source, int destX, int destY) { captured = true; }
 
         // Uploads the pixels to the graphics card, of which there is none.
         public void Apply() { }
