@@ -20,6 +20,11 @@ public class Ranking : MonoBehaviour {
         }
     }
 
+    void OnDestroy () {
+        UM_GameServiceManager.OnPlayerConnected -= OnPlayerConnected;
+        UM_GameServiceManager.OnPlayerDisconnected -= OnPlayerDisconnected;
+    }
+
     private void OnPlayerConnected() {
 
     }

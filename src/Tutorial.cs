@@ -168,7 +168,7 @@ public class Tutorial : MonoBehaviour
         yield return new WaitUntil(() => touchInt == 7);
 
         //チルノを背中向けさせる
-        chiruno.transform.DORotate(new Vector3(0, 180, 0), 2f);
+        chiruno.transform.DORotate(new Vector3(0, 0, 0), 2f);
 
         //吹き出しを霊夢の上へ移動
         fukidasi.transform.position = reimuFukidasiTransform;

@@ -79,7 +79,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Removes a GameObject, its children and their coroutines from the scene at once.
+        /// Removes a GameObject, its children and their coroutines from the scene at once; its woken
+        /// scripts get OnDestroy.
         /// </summary>
         public static void Destroy(Object obj)
         {
@@ -88,6 +89,7 @@ namespace UnityEngine
                 foreach (GameObject part in gameObject.Tree())
                 {
                     Engine.objects.Remove(part);
+                    foreach (MonoBehaviour behaviour in part.components.OfType<MonoBehaviour>().Where(b => b.awoken && !b.destroyed)) Engine.Send(behaviour, "OnDestroy");
                     part.components.ForEach(component => component.destroyed = true);
                     part.destroyed = true;
                 }
@@ -490,7 +492,7 @@ namespace UnityEngine
 
         static bool Alive(MonoBehaviour behaviour) { return !behaviour.destroyed && behaviour.gameObject.activeInHierarchy; }
 
-        static void Send(MonoBehaviour behaviour, string message)
+        internal static void Send(MonoBehaviour behaviour, string message)
         {
             var key = (behaviour.GetType(), message);
             if (!messages.TryGetValue(key, out MethodInfo method))
