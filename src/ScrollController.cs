@@ -10,7 +10,7 @@ public class ScrollController : MonoBehaviour {
         int enemyFlg = Database.enemyFlg;
         // Always builds 60 cells, so Enemys must hold at least 60 sprites.
         for(int i = 0; i < 60; i++) {
-            RectTransform cell = (RectTransform)Instantiate(prefab);
+            RectTransform cell = Instantiate(prefab);
             cell.SetParent(transform, false); //Cell の Transform の親を、 Scroll の Content の Transform にする
             cell.name = i.ToString();
             Image imageEnemy = cell.FindChild("EnemyImage").GetComponent<Image>();

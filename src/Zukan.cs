@@ -13,7 +13,7 @@ public class Zukan : MonoBehaviour, IPointerDownHandler
 		if(thisInt <= Database.enemyFlg)
 		{
 			Common.enemyDetailFlg = thisInt;
-			GameObject instantObj = Instantiate (EnemyDetailCanvas) as GameObject;
+			GameObject instantObj = Instantiate (EnemyDetailCanvas);
 			// The reference is kept before hiding, because GameObject.Find skips inactive objects.
 			instantObj.GetComponent<ZukanDetail> ().zukanCanvas = GameObject.Find ("ZukanCanvas");
 
