@@ -14,21 +14,20 @@ public class Reset : MonoBehaviour
             // previous value, for example level 1 gives 2 and level 2 gives 4, so damage is 15 + 2
             // + 4 = 21 at level 2.
             for(int i = 1; i <= Database.powerLv; i++) {
-                int index = i;
                 BigInteger value = 0;
                 BigInteger oldValue = BigInteger.Parse(PlayerPrefs.GetString("oldPower", "1"));
-                if(index % 1000 == 0) {
+                if(i % 1000 == 0) {
                     value = oldValue * 90000000;
-                }else if(index % 500 == 0) {
+                }else if(i % 500 == 0) {
                     value = oldValue * 8000000;
-                }else if((index + 200) % 500 == 0) {
-                    value = oldValue * 500000 * ((index+200) / 500 * 2);
-                }else if(index % 100 == 0) {
+                }else if((i + 200) % 500 == 0) {
+                    value = oldValue * 500000 * ((i+200) / 500 * 2);
+                }else if(i % 100 == 0) {
                     value = oldValue * 100000;
-                }else if(index % 10 == 0) {
-                    value = oldValue + index + 10;
+                }else if(i % 10 == 0) {
+                    value = oldValue + i + 10;
                 }else {
-                    value = oldValue + index;
+                    value = oldValue + i;
                 }
                 PlayerPrefs.SetString("oldPower", value.ToString());
                 newDamage += value;
