@@ -193,8 +193,8 @@ public class CookieClliker : MonoBehaviour
 
         // When at least three unit-ended groups exist, only the top three are kept and the lower
         // digits are dropped.
-        string a = @"^([^万億兆京垓杼穰溝澗正載極恒阿那不無abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ安以宇衣於加幾久計己左之寸世曽太知川天止奈仁奴祢乃波比不部保末美武女毛也由与良利留礼呂和為恵遠无阿伊宇江於加幾久介己散之須世曽多千川天止奈二奴禰乃八比不部保万三牟女毛也由与良利流礼呂和井慧乎]+[万億兆京垓杼穰溝澗正載極恒阿那不無abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ安以宇衣於加幾久計己左之寸世曽太知川天止奈仁奴祢乃波比不部保末美武女毛也由与良利留礼呂和為恵遠无阿伊宇江於加幾久介己散之須世曽多千川天止奈二奴禰乃八比不部保万三牟女毛也由与良利流礼呂和井慧乎]){3}";
-        Regex regex = new Regex(a, RegexOptions.IgnoreCase);
+        string pattern = @"^([^万億兆京垓杼穰溝澗正載極恒阿那不無abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ安以宇衣於加幾久計己左之寸世曽太知川天止奈仁奴祢乃波比不部保末美武女毛也由与良利留礼呂和為恵遠无阿伊宇江於加幾久介己散之須世曽多千川天止奈二奴禰乃八比不部保万三牟女毛也由与良利流礼呂和井慧乎]+[万億兆京垓杼穰溝澗正載極恒阿那不無abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ安以宇衣於加幾久計己左之寸世曽太知川天止奈仁奴祢乃波比不部保末美武女毛也由与良利留礼呂和為恵遠无阿伊宇江於加幾久介己散之須世曽多千川天止奈二奴禰乃八比不部保万三牟女毛也由与良利流礼呂和井慧乎]){3}";
+        Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
 
         Match m = regex.Match(str2);
         if (m.Value != string.Empty)
@@ -203,11 +203,11 @@ public class CookieClliker : MonoBehaviour
         }
 
         // Removes leading zeros inside a 4-digit group, so 0012 becomes 12.
-        a = "0(?=[1-9]\\d\\d)|00(?=[1-9]\\d)|000(?=[1-9])";
-        str2 = Regex.Replace(str2, a, string.Empty);
+        pattern = "0(?=[1-9]\\d\\d)|00(?=[1-9]\\d)|000(?=[1-9])";
+        str2 = Regex.Replace(str2, pattern, string.Empty);
         // Removes all-zero groups together with their unit.
-        a = "0000[万億兆京垓杼穰溝澗正載極恒阿那不無abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ安以宇衣於加幾久計己左之寸世曽太知川天止奈仁奴祢乃波比不部保末美武女毛也由与良利留礼呂和為恵遠无阿伊宇江於加幾久介己散之須世曽多千川天止奈二奴禰乃八比不部保万三牟女毛也由与良利流礼呂和井慧乎]|0000";
-        str2 = Regex.Replace(str2, a, string.Empty);
+        pattern = "0000[万億兆京垓杼穰溝澗正載極恒阿那不無abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ安以宇衣於加幾久計己左之寸世曽太知川天止奈仁奴祢乃波比不部保末美武女毛也由与良利留礼呂和為恵遠无阿伊宇江於加幾久介己散之須世曽多千川天止奈二奴禰乃八比不部保万三牟女毛也由与良利流礼呂和井慧乎]|0000";
+        str2 = Regex.Replace(str2, pattern, string.Empty);
 
         return str2;
     }
