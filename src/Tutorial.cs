@@ -62,7 +62,7 @@ public class Tutorial : MonoBehaviour
         reimu.transform.DORotate(new Vector3(0, 180, 0), 1f);
 
         //吹き出しを霊夢の上へ移動
-        fukidasi.transform.position = reimuFukidasiTransform;
+        fukidasi.transform.position = reimuFukidasiPosition;
 
         //霊夢のセリフ
         fukidasiText.DOText("今日も暇ね…", 16f).SetSpeedBased();
@@ -78,7 +78,7 @@ public class Tutorial : MonoBehaviour
         yield return new WaitUntil(() => touchInt == 1);
 
         //吹き出しを魔理沙の上へ移動
-        fukidasi.transform.position = marisaFukidasiTransform;
+        fukidasi.transform.position = marisaFukidasiPosition;
 
         //魔理沙のセリフ
         fukidasiText.text = string.Empty;
@@ -105,7 +105,7 @@ public class Tutorial : MonoBehaviour
         TutorialBGM.Instance.BgmChange();
 
         //吹き出しをチルノの上へ移動
-        fukidasi.transform.position = chirunoFukidasiTransform;
+        fukidasi.transform.position = chirunoFukidasiPosition;
 
         //チルノ叫び
         fukidasiText.text = "ギャーーーーーーーーーーーーーーーーーーーー";
@@ -129,7 +129,7 @@ public class Tutorial : MonoBehaviour
         yield return new WaitUntil(() => touchInt == 4);
 
         //吹き出しを霊夢の上へ移動
-        fukidasi.transform.position = reimuFukidasiTransform;
+        fukidasi.transform.position = reimuFukidasiPosition;
 
         //霊夢のセリフ
         fukidasiText.text = string.Empty;
@@ -140,7 +140,7 @@ public class Tutorial : MonoBehaviour
         yield return new WaitUntil(() => touchInt == 5);
 
         //吹き出しを魔理沙の上へ移動
-        fukidasi.transform.position = marisaFukidasiTransform;
+        fukidasi.transform.position = marisaFukidasiPosition;
 
         //魔理沙のセリフ
         fukidasiText.text = string.Empty;
@@ -154,7 +154,7 @@ public class Tutorial : MonoBehaviour
         chiruno.transform.DORotate(new Vector3(0, 180, 0), 2f);
 
         //吹き出しをチルノの上へ移動
-        fukidasi.transform.position = chirunoFukidasiTransform;
+        fukidasi.transform.position = chirunoFukidasiPosition;
 
         //チルノのセリフ
         fukidasiText.text = string.Empty;
@@ -171,7 +171,7 @@ public class Tutorial : MonoBehaviour
         chiruno.transform.DORotate(new Vector3(0, 0, 0), 2f);
 
         //吹き出しを霊夢の上へ移動
-        fukidasi.transform.position = reimuFukidasiTransform;
+        fukidasi.transform.position = reimuFukidasiPosition;
 
         //霊夢のセリフ
         fukidasiText.text = string.Empty;
@@ -195,7 +195,7 @@ public class Tutorial : MonoBehaviour
         yield return new WaitUntil(() => touchInt == 9);
 
         //吹き出しを魔理沙の上へ移動
-        fukidasi.transform.position = marisaFukidasiTransform;
+        fukidasi.transform.position = marisaFukidasiPosition;
 
         //魔理沙のセリフ
         fukidasiText.text = string.Empty;
@@ -212,7 +212,7 @@ public class Tutorial : MonoBehaviour
         chiruno.transform.DORotate(new Vector3(0, 180, 0), 2f);
 
         //吹き出しを霊夢の上へ移動
-        fukidasi.transform.position = reimuFukidasiTransform;
+        fukidasi.transform.position = reimuFukidasiPosition;
 
         //霊夢のセリフ
         fukidasiText.text = "行くわよ！";
@@ -248,7 +248,7 @@ public class Tutorial : MonoBehaviour
         chiruno.transform.DORotate(new Vector3(0, 180, 0), 2f);
 
         //吹き出しを魔理沙の上へ移動
-        fukidasi.transform.position = marisaFukidasiTransform;
+        fukidasi.transform.position = marisaFukidasiPosition;
 
         //魔理沙のセリフ
         fukidasiText.text = string.Empty;
@@ -264,7 +264,7 @@ public class Tutorial : MonoBehaviour
         yield return new WaitForSeconds(2.5f);
 
         //吹き出しを霊夢の上へ移動
-        fukidasi.transform.position = reimuFukidasiTransform;
+        fukidasi.transform.position = reimuFukidasiPosition;
 
         //霊夢のセリフ
         fukidasiText.text = string.Empty;
@@ -281,7 +281,7 @@ public class Tutorial : MonoBehaviour
         chiruno.transform.DORotate(new Vector3(0, 180, 0), 2f);
 
         //吹き出しを魔理沙の上へ移動
-        fukidasi.transform.position = marisaFukidasiTransform;
+        fukidasi.transform.position = marisaFukidasiPosition;
 
         //魔理沙のセリフ
         fukidasiText.text = string.Empty;
@@ -464,19 +464,19 @@ public class Tutorial : MonoBehaviour
         }
     }
 
-    private Vector2 reimuFukidasiTransform
+    private Vector2 reimuFukidasiPosition
     {
         // The bubble sits 2 units above the character, using the position at call time, so moving
         // characters need a new call.
         get { return new Vector2(reimu.transform.position.x, reimu.transform.position.y + 2); }
     }
 
-    private Vector2 marisaFukidasiTransform
+    private Vector2 marisaFukidasiPosition
     {
         get { return new Vector2(marisa.transform.position.x, marisa.transform.position.y + 2); }
     }
 
-    private Vector2 chirunoFukidasiTransform
+    private Vector2 chirunoFukidasiPosition
     {
         get { return new Vector2(chiruno.transform.position.x, chiruno.transform.position.y + 2); }
     }
