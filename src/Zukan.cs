@@ -8,11 +8,11 @@ public class Zukan : MonoBehaviour, IPointerDownHandler
 	public void OnPointerDown (PointerEventData eventData)
 	{
 		// The object's name must be a whole number, or int.Parse throws.
-		int thisInt = int.Parse (this.gameObject.name);
+		int enemyIndex = int.Parse (this.gameObject.name);
 
-		if(thisInt <= Database.enemyFlg)
+		if(enemyIndex <= Database.enemyFlg)
 		{
-			Common.enemyDetailFlg = thisInt;
+			Common.enemyDetailFlg = enemyIndex;
 			GameObject instantObj = Instantiate (EnemyDetailCanvas);
 			// The reference is kept before hiding, because GameObject.Find skips inactive objects.
 			instantObj.GetComponent<ZukanDetail> ().zukanCanvas = GameObject.Find ("ZukanCanvas");
